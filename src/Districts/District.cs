@@ -1,0 +1,34 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+
+using Ixtetor.Galralin;
+using Ixtetor.Galralin.CountryData.Entities;
+
+namespace Ixtetor.Galralin.CountryData.Districts;
+
+/// <summary>
+/// District entity; the normalized name lives here, not in the base.
+/// </summary>
+public class District : DistrictBase, INormalizedNameEntity, INameCodeObject
+{
+    protected District()
+    {
+
+    }
+
+    public District(Guid id, Guid subdivisionId, uint numericCode, string code, string name) : base(id, subdivisionId, numericCode, code, name)
+    {
+    }
+
+    public virtual string NormalizedName { get; set; }
+    
+	/// <summary>
+	/// The second argument becomes SubdivisionId; the normalized name must be 2 to 64 characters.
+	/// </summary>
+	public District(Guid id, Guid countryId, uint numericCode, string code, string name, string normalizedName) : this(id, countryId, numericCode, code, name)
+    {		
+        Check.NotNull(normalizedName, nameof(normalizedName));
+        Check.Length(normalizedName, nameof(normalizedName), 64, 2);
+        NormalizedName = normalizedName;
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+
+using Ixtetor.Galralin;
+using Ixtetor.Galralin.CountryData.Entities;
+
+namespace Ixtetor.Galralin.CountryData.Subdistricts;
+
+/// <summary>
+/// Subdistrict entity; the normalized name lives here, not in the base.
+/// </summary>
+public class Subdistrict : SubdistrictBase, INormalizedNameEntity, INameCodeObject
+{
+    protected Subdistrict()
+    {
+
+    }
+
+    public Subdistrict(Guid id, Guid districtId, uint numericCode, string code, string name) : base(id, districtId, numericCode, code, name)
+    {
+    }
+
+    public virtual string NormalizedName { get; set; }
+    
+	/// <summary>
+	/// The second argument becomes DistrictId; the normalized name must be 2 to 64 characters.
+	/// </summary>
+	public Subdistrict(Guid id, Guid countryId, uint numericCode, string code, string name, string normalizedName) : this(id, countryId, numericCode, code, name)
+    {		
+        Check.NotNull(normalizedName, nameof(normalizedName));
+        Check.Length(normalizedName, nameof(normalizedName), 64, 2);
+        NormalizedName = normalizedName;
+    }
+}
