@@ -14,7 +14,6 @@ using Microsoft.Extensions.DependencyInjection;
 // read it back. The settings and the SQLite file lie beside the program.
 Directory.SetCurrentDirectory(AppContext.BaseDirectory);
 var configuration = new ConfigurationBuilder()
-    .SetBasePath(AppContext.BaseDirectory)
     .AddJsonFile("appsettings.json")
     .Build();
 
