@@ -40,6 +40,12 @@ public class ManagerTests : CountryDataTestBase
         await Assert.ThrowsAsync<DbUpdateConcurrencyException>(() =>
             WithUnitOfWorkAsync(() => manager.UpdateAsync(created.Id, 682, "SAU", "Stale", "SA", concurrencyStamp: created.ConcurrencyStamp)));
         await WithUnitOfWorkAsync(() => manager.UpdateAsync(created.Id, 682, "SAU", "Saudi", "SA"));
+        // A second update in the same unit of work, with the stamp the first gave: it is not stored yet.
+        await WithUnitOfWorkAsync(async () =>
+        {
+            var first = await manager.UpdateAsync(created.Id, 682, "SAU", "Saudi Kingdom", "SA");
+            return await manager.UpdateAsync(created.Id, 682, "SAU", "Saudi", "SA", concurrencyStamp: first.ConcurrencyStamp);
+        });
 
         var stored = await WithUnitOfWorkAsync(() => GetRequiredService<ICountryRepository>().GetAsync(created.Id));
         Assert.Equal("Saudi", stored.Name);

@@ -2,6 +2,7 @@
 // the DbContext of the current unit of work.
 using System;
 using System.Linq.Expressions;
+using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Ixtetor.Galralin.Domain.Entities;
 using Ixtetor.Galralin.Domain.Entities.Auditing;
@@ -56,9 +57,12 @@ namespace Ixtetor.Galralin.Domain.Repositories.EntityFrameworkCore
             return entity;
         }
 
+        private static readonly ConditionalWeakTable<TEntity, string> RenewedStamps = new();
+
         /// <summary>
         /// The entity's stamp, the caller's, must still match the stored row when the unit of work
-        /// saves; the row gets a new stamp.
+        /// saves; the row gets a new stamp. A stamp that an earlier update gave the entity is not
+        /// stored yet, so with it the stamp to match stays the one before.
         /// </summary>
         public virtual Task<TEntity> UpdateAsync(TEntity entity)
         {
@@ -69,8 +73,13 @@ namespace Ixtetor.Galralin.Domain.Repositories.EntityFrameworkCore
                 entry = dbContext.Update(entity);
             }
 
-            entry.Property(e => e.ConcurrencyStamp).OriginalValue = entity.ConcurrencyStamp;
+            if (!RenewedStamps.TryGetValue(entity, out var renewedStamp) || renewedStamp != entity.ConcurrencyStamp)
+            {
+                entry.Property(e => e.ConcurrencyStamp).OriginalValue = entity.ConcurrencyStamp;
+            }
+
             entity.ConcurrencyStamp = Guid.NewGuid().ToString("N");
+            RenewedStamps.AddOrUpdate(entity, entity.ConcurrencyStamp);
             return Task.FromResult(entity);
         }
 
