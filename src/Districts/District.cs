@@ -23,9 +23,9 @@ public class District : DistrictBase, INormalizedNameEntity, INameCodeObject
     public virtual string NormalizedName { get; set; }
     
 	/// <summary>
-	/// The second argument becomes SubdivisionId; the normalized name must be 2 to 64 characters.
+	/// Runs the base checks first, then requires a normalized name of 2 to 64 characters.
 	/// </summary>
-	public District(Guid id, Guid countryId, uint numericCode, string code, string name, string normalizedName) : this(id, countryId, numericCode, code, name)
+	public District(Guid id, Guid subdivisionId, uint numericCode, string code, string name, string normalizedName) : this(id, subdivisionId, numericCode, code, name)
     {		
         Check.NotNull(normalizedName, nameof(normalizedName));
         Check.Length(normalizedName, nameof(normalizedName), 64, 2);
